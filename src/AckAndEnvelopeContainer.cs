@@ -95,11 +95,11 @@ namespace Akka.Remote.Proto
             string[] fieldNames = _ackAndEnvelopeContainerFieldNames;
             if (hasAck)
             {
-                output.WriteMessage(1, fieldNames[0], Ack);
+                output.WriteMessage(AckFieldNumber, fieldNames[0], Ack);
             }
             if (hasEnvelope)
             {
-                output.WriteMessage(2, fieldNames[1], Envelope);
+                output.WriteMessage(EnvelopeFieldNumber, fieldNames[1], Envelope);
             }
             UnknownFields.WriteTo(output);
         }
@@ -116,11 +116,11 @@ namespace Akka.Remote.Proto
                 size = 0;
                 if (hasAck)
                 {
-                    size += CodedOutputStream.ComputeMessageSize(1, Ack);
+                    size += CodedOutputStream.ComputeMessageSize(AckFieldNumber, Ack);
                 }
                 if (hasEnvelope)
                 {
-                    size += CodedOutputStream.ComputeMessageSize(2, Envelope);
+                    size += CodedOutputStream.ComputeMessageSize(EnvelopeFieldNumber, Envelope);
                 }
                 size += UnknownFields.SerializedSize;
                 memoizedSerializedSize = size;
